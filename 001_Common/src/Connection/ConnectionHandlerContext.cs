@@ -383,4 +383,213 @@ namespace Connection
         {
         }
     }
+
+    public class BuyItemContext : ConnectionHandlerContext
+    {
+        public BuyItemContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class PurchaseNotifyOdnoklassnikiContext : ConnectionHandlerContext
+    {
+        public PurchaseNotifyOdnoklassnikiContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class PurchaseGooglePlayContext : ConnectionHandlerContext
+    {
+        public PurchaseGooglePlayContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class PurchaseAmazonContext : ConnectionHandlerContext
+    {
+        public PurchaseAmazonContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class PurchaseAppStoreContext : ConnectionHandlerContext
+    {
+        public PurchaseAppStoreContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class SellItemContext : ConnectionHandlerContext
+    {
+        public SellItemContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class EquipItemContext : ConnectionHandlerContext
+    {
+        public EquipItemContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class UnequipItemContext : ConnectionHandlerContext
+    {
+        public UnequipItemContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class EquipPotionContext : ConnectionHandlerContext
+    {
+        public EquipPotionContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class UpgradeItemContext : ConnectionHandlerContext
+    {
+        public UpgradeItemContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class DisassembleItemContext : ConnectionHandlerContext
+    {
+        public DisassembleItemContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class DissassembleItemExtraSuckContext : ConnectionHandlerContext
+    {
+        public DissassembleItemExtraSuckContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class MergeResourcesContext : ConnectionHandlerContext
+    {
+        public MergeResourcesContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class InheritItemsContext : ConnectionHandlerContext
+    {
+        public InheritItemsContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class OpenChestContext : ConnectionHandlerContext
+    {
+        public OpenChestContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class StartMissionContext : ConnectionHandlerContext
+    {
+        public StartMissionContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class ClaimMissionRewardsContext : ConnectionHandlerContext
+    {
+        public ClaimMissionRewardsContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class ClaimUnityAdsRewardContext : ConnectionHandlerContext
+    {
+        public ClaimUnityAdsRewardContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class FinishQuestContext : ConnectionHandlerContext
+    {
+        public FinishQuestContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class BuyBoostsContext : ConnectionHandlerContext
+    {
+        public BuyBoostsContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class ResetDungeonContext : ConnectionHandlerContext
+    {
+        public ResetDungeonContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class DungeonOperationContext : ConnectionHandlerContext
+    {
+        public DungeonOperationContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class StartDungeonBranchContext : ConnectionHandlerContext
+    {
+        public StartDungeonBranchContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class ClaimDungeonRoomResultsContext : ConnectionHandlerContext
+    {
+        public ClaimDungeonRoomResultsContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class ClaimMailContext : ConnectionHandlerContext
+    {
+        public ClaimMailContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class DeleteMailContext : ConnectionHandlerContext
+    {
+        public DeleteMailContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class ClaimDailyRewardContext : ConnectionHandlerContext
+    {
+        public ClaimDailyRewardContext(Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+        }
+    }
+
+    public class ClaimChartBoostRewardContext : ConnectionHandlerContext
+    {
+        public readonly Advertisements.RewardType RewardType;
+
+        public ClaimChartBoostRewardContext(Advertisements.RewardType rewardType, Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+            RewardType = rewardType;
+        }
+    }
+
+    public class ClaimMyTargetRewardContext : ConnectionHandlerContext
+    {
+        public readonly Advertisements.RewardType RewardType;
+
+        public ClaimMyTargetRewardContext(Advertisements.RewardType rewardType, Action<ConnectionHandlerContext> handler) : base(handler)
+        {
+            RewardType = rewardType;
+        }
+    }
 }

@@ -1,4 +1,3 @@
-using Gameplay.Scripts.Gameplay.Actors;
 using Random = System.Random;
 
 namespace Gameplay.Scripts.Bubbles

@@ -1,0 +1,6 @@
+/// <summary>
+/// Профиль друга, передается в командах друзей.
+/// </summary>
+public class FriendProfile
+{
+}

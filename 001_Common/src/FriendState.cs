@@ -1,0 +1,6 @@
+/// <summary>
+/// Состояние дружбы, по которому удаляются друзья.
+/// </summary>
+public enum FriendState
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Профиль друга из Одноклассников, передается в приглашении.
+/// </summary>
+public class OdnoklassnikiFriendProfile
+{
+}
