@@ -97,6 +97,7 @@ namespace UnityEngine
             }
 
             gameObject.destroyed = true;
+            gameObject.transform.SetParentLocal(null);
             GameObject.all.Remove(gameObject);
             foreach (var component in gameObject.components.ToArray())
             {
