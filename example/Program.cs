@@ -89,23 +89,21 @@ Console.WriteLine("sound length: {0}, no sound: {1}", explosion.playSoundEffect(
 
 Console.WriteLine("== speech bubbles");
 var character = Scene.Character();
-var slots = character.BabbleSlotsParent.transform;
+var parent = character.BabbleSlotsParent.transform;
+var slots = new[] { parent.GetChild(0).GetComponent<BabbleSlot>(), parent.GetChild(1).GetComponent<BabbleSlot>() };
 character.Say(CharacterBabble.Crit);
 character.Say(CharacterBabble.Block);
 character.Say(CharacterBabble.Dodge);
-for (var i = 0; i < slots.childCount; i++)
+foreach (var slot in slots)
 {
-    var slot = slots.GetChild(i).GetComponent<BabbleSlot>();
     var rotation = slot.ActiveBabble.transform.localRotation;
     Console.WriteLine("{0}: {1} at {2}, tilted {3:F1} degrees (within {4}..{5})", slot.gameObject.name, slot.ActiveBabble.gameObject.name,
         slot.ActiveBabble.transform.position, 2 * Math.Asin(rotation.z) / Mathf.Deg2Rad, slot.NegativeDeflectionAngle, slot.DeflectionAngle);
 }
 
-Console.WriteLine("the third bubble (Dodge) shows nowhere: slots in use {0}, {1}", slots.GetChild(0).GetComponent<BabbleSlot>().Using,
-    slots.GetChild(1).GetComponent<BabbleSlot>().Using);
+Console.WriteLine("the third bubble (Dodge) shows nowhere: slots in use {0}, {1}", slots[0].Using, slots[1].Using);
 Scene.RunFrames(60);
-Console.WriteLine("after the show time: slots in use {0}, {1}", slots.GetChild(0).GetComponent<BabbleSlot>().Using,
-    slots.GetChild(1).GetComponent<BabbleSlot>().Using);
+Console.WriteLine("after the show time: slots in use {0}, {1}", slots[0].Using, slots[1].Using);
 Scene.Prefab<CharacterBabblesController>("Unset").gameObject.SetActive(true);
 
 Console.WriteLine("== camera toggle");
@@ -142,14 +140,15 @@ last.OnOperationEnd();
 EngineLoop.RunFrame();
 Console.WriteLine("all ended: any active {0}; Empty finished {1}", OperationsManager.AnyActive(), OperationsManager.Empty.Finished);
 
-var work = new EmptyState().DoWork();
+var emptyState = new EmptyState();
+var work = emptyState.DoWork();
 var steps = 0;
 while (steps < 1000 && work.MoveNext())
 {
     steps++;
 }
 
-Console.WriteLine("EmptyState: still working after {0} steps, next state {1}", steps, new EmptyState().NextGameState == null ? "none" : "set");
+Console.WriteLine("EmptyState: still working after {0} steps, next state {1}", steps, emptyState.NextGameState == null ? "none" : "set");
 
 static IEnumerator Wait(IUserOperationControl group)
 {

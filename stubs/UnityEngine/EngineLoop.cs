@@ -2,6 +2,7 @@
 // time, Start/Update calls and coroutines, and the yield instructions the scripts use.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -28,33 +29,28 @@ namespace UnityEngine
         public static void RunFrame()
         {
             Time.time += FrameTime;
-            foreach (var gameObject in GameObject.all.ToArray())
+            foreach (var behaviour in LiveBehaviours().Where(behaviour => !behaviour.started))
             {
-                foreach (var component in gameObject.components.ToArray())
-                {
-                    var behaviour = component as Behaviour;
-                    if (behaviour != null && behaviour.enabled && behaviour.live && !behaviour.started)
-                    {
-                        behaviour.started = true;
-                        behaviour.Send("Start");
-                    }
-                }
+                behaviour.started = true;
+                behaviour.Send("Start");
             }
 
-            foreach (var gameObject in GameObject.all.ToArray())
+            foreach (var behaviour in LiveBehaviours().Where(behaviour => behaviour.started))
             {
-                foreach (var component in gameObject.components.ToArray())
-                {
-                    var behaviour = component as Behaviour;
-                    if (behaviour != null && behaviour.enabled && behaviour.live && behaviour.started && !behaviour.destroyed)
-                    {
-                        behaviour.Send("Update");
-                    }
-                }
+                behaviour.Send("Update");
             }
 
             Resume(false);
             Resume(true);
+        }
+
+        /// <summary>Enabled behaviours on active objects, checked as the frame reaches each one.</summary>
+        private static IEnumerable<Behaviour> LiveBehaviours()
+        {
+            return GameObject.all.ToArray()
+                .SelectMany(gameObject => gameObject.components.ToArray())
+                .OfType<Behaviour>()
+                .Where(behaviour => behaviour.enabled && behaviour.live && !behaviour.destroyed);
         }
 
         private static void Resume(bool endOfFrame)
