@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Reflection;
 using Connection;
 using ConnectionLayer.ConnectionLocal;
@@ -145,16 +146,40 @@ public class ConnectionTests : SceneTest
     public void ASecondClaimWhileOneRunsIsAlreadyInProgress()
     {
         var connection = Start();
+        ConnectionHandlerContext first = null;
         ConnectionHandlerContext second = null;
-        connection.ClaimMyTargetReward(new ClaimMyTargetRewardContext(Advertisements.RewardType.Energy, null));
+        connection.ClaimMyTargetReward(new ClaimMyTargetRewardContext(Advertisements.RewardType.Energy, context => first = context));
         connection.ClaimMyTargetReward(new ClaimMyTargetRewardContext(Advertisements.RewardType.Energy, context => second = context));
 
         Assert.False(second.Success);
         Assert.Equal(ErrorCode.AlreadyInProgress, second.ErrorCode);
         Scene.RunFrames(30);
+        Assert.True(first.Success);
         connection.ClaimMyTargetReward(new ClaimMyTargetRewardContext(Advertisements.RewardType.Energy, context => second = context));
         Scene.RunFrames(30);
         Assert.True(second.Success);
+    }
+
+    private class SelfFinishingHandler : ConnectionLayer.CoroutineHandler<ClaimMyTargetRewardContext>
+    {
+        protected override IEnumerator Process(ClaimMyTargetRewardContext context)
+        {
+            context.Success = true;
+            Finish(context);
+            yield break;
+        }
+    }
+
+    [Fact]
+    public void AHandlerThatFinishesItselfAnswersOnce()
+    {
+        var connection = Start();
+        var answers = 0;
+        new SelfFinishingHandler().StartCoroutineHandler(connection, new ClaimMyTargetRewardContext(Advertisements.RewardType.Energy, context => answers++));
+        Scene.RunFrames(2);
+
+        Assert.Equal(1, answers);
+        Assert.False(connection.IsInProgress);
     }
 
     [Fact]

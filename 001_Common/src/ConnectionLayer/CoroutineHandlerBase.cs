@@ -20,7 +20,9 @@ namespace ConnectionLayer
             {
                 context.Success = false;
                 context.ErrorCode = Connection.ErrorCode.AlreadyInProgress;
+                var isFinished = IsFinished;
                 Finish(context);
+                IsFinished = isFinished;
                 return;
             }
 
@@ -56,6 +58,7 @@ namespace ConnectionLayer
 
         protected void Finish(Connection.ConnectionHandlerContext context)
         {
+            IsFinished = true;
             Connection.ConnectionManager.Instance.OnHandlerFinished(this);
 
             if (context.OnFinishedHandler != null)
