@@ -1,5 +1,4 @@
 using System.Collections;
-using ConnectionLayer.ConnectionLocal;
 using UnityEngine;
 
 namespace ConnectionLayer.ConnectionLocal

@@ -1,5 +1,3 @@
-using Random = System.Random;
-
 namespace Gameplay.Scripts.Bubbles
 {
     /// <summary>
