@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ConnectionLayer;
 
 namespace Connection
 {
@@ -342,9 +341,9 @@ namespace Connection
     {
         public readonly int CrystalsAmount;
 
-        public CheatAddCrystalsContext(int cristallsAmount, Action<ConnectionHandlerContext> handler) : base(handler)
+        public CheatAddCrystalsContext(int crystalsAmount, Action<ConnectionHandlerContext> handler) : base(handler)
         {
-            CrystalsAmount = cristallsAmount;
+            CrystalsAmount = crystalsAmount;
         }
     }
 

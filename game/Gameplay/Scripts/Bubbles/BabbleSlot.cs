@@ -8,7 +8,7 @@ namespace Gameplay.Scripts.Bubbles
         public float DeflectionAngle = 15;
         public float NegativeDeflectionAngle = -15;
 
-        private readonly Dictionary<CharacterBabble, Babble> babblesCashe = new Dictionary<CharacterBabble, Babble>();
+        private readonly Dictionary<CharacterBabble, Babble> babblesCache = new Dictionary<CharacterBabble, Babble>();
 
         public Babble ActiveBabble { get; private set; }
 
@@ -32,25 +32,24 @@ namespace Gameplay.Scripts.Bubbles
 
             Using = true;
             Babble babble;
-            if (!babblesCashe.TryGetValue(babbleType, out babble))
+            if (!babblesCache.TryGetValue(babbleType, out babble))
             {
                 babble = InstantiateBubble(prefab);
-                babblesCashe.Add(babbleType, babble);
+                babblesCache.Add(babbleType, babble);
             }
 
             ActiveBabble = babble;
-            InitBabbale(ActiveBabble);
+            InitBabble(ActiveBabble);
 
             ActiveBabble.StartShow();
         }
 
         private Babble InstantiateBubble(Babble prefabBabble)
         {
-            var babble = Instantiate(prefabBabble);
-            return babble;
+            return Instantiate(prefabBabble);
         }
 
-        private void InitBabbale(Babble babble)
+        private void InitBabble(Babble babble)
         {
             babble.transform.parent = transform;
             babble.transform.localRotation = GetRotation();
