@@ -16,15 +16,14 @@ public class CT01_StopCAM : MonoBehaviour
 
 	public virtual bool OnMouseDown()
 	{
-		var isPlaying = true;
-		if (myCheck == isPlaying)
+		if (myCheck)
 		{
-			camAnim.animation.Stop();
+			camAnim.Stop();
 			myCheck = false;
 		}
-		else if (myCheck == false)
+		else
 		{
-			camAnim.animation.Play();
+			camAnim.Play();
 			myCheck = true;
 		}
 

@@ -21,7 +21,7 @@ public abstract class EffectPlayerBase : MonoBehaviourExt
   public virtual string EffectName
   {
     // defaults to the class name, so each subclass is cached under its own name
-    get { return this.GetType().Name; }
+    get { return GetType().Name; }
   }
 
   public void Initialize(EffectParamsBase prms)

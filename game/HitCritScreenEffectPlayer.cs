@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HitCritScreenEffectPlayer : EffectPlayerBase
 {
-  protected override void InitializeInternal(EffectPlayerBase.EffectParamsBase prms)
+  protected override void InitializeInternal(EffectParamsBase prms)
   {
     // camera and sprite positions are captured together so the overlay keeps its offset from the
     // camera while it moves

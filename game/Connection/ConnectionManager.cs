@@ -132,7 +132,7 @@ namespace Connection
                 PlayerPrefs.SetInt(PlayerPrefs_AutoCreateHeroABGroup, savedValue);
             }
 
-            SetABGroupValue(Connection.ConnectionManager.ABGroups.AutoCreateHero, savedValue != 0);
+            SetABGroupValue(ABGroups.AutoCreateHero, savedValue != 0);
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace Connection
                 }
             }
 
-            SetABGroupValue(Connection.ConnectionManager.ABGroups.SkipIntro, savedValue != 0);
+            SetABGroupValue(ABGroups.SkipIntro, savedValue != 0);
         }
 
         #endregion
@@ -446,7 +446,7 @@ namespace Connection
             PlayerPrefs.SetString(SETTING_ACCOUNT_PASSWORD_STRING, CurrentAccountPassword);
             PlayerPrefs.Save();
 
-            CurrentHasEmailAccount = CurrentAuthType == AuthType.Email ? true : false;
+            CurrentHasEmailAccount = CurrentAuthType == AuthType.Email;
         }
 
         protected void ReloadAuthSettings()
@@ -455,7 +455,7 @@ namespace Connection
             CurrentGuestId = PlayerPrefs.GetString(SETTING_GUEST_ID_STRING, null);
             CurrentAccountName = PlayerPrefs.GetString(SETTING_ACCOUNT_EMAIL_STRING, string.Empty);
             CurrentAccountPassword = PlayerPrefs.GetString(SETTING_ACCOUNT_PASSWORD_STRING, string.Empty);
-            CurrentHasEmailAccount = CurrentAuthType == AuthType.Email ? true : false;
+            CurrentHasEmailAccount = CurrentAuthType == AuthType.Email;
         }
 
         protected void SetEmailAuth(string email, string password, bool hasAccount)

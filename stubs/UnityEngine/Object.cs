@@ -120,12 +120,6 @@ namespace UnityEngine
             get { return gameObject.transform; }
         }
 
-        /// <summary>The legacy accessor of the Animation on the same GameObject.</summary>
-        public Animation animation
-        {
-            get { return GetComponent<Animation>(); }
-        }
-
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
